@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CharacterController : MonoBehaviour
+{
+    public void API_Killed()
+    {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FloorTrigger : MonoBehaviour
+{
+    public GameObject floor;
+}
