@@ -77,9 +77,7 @@ public class GameData : MonoBehaviour
         {
             return;
         }
-        // Until _Lose sets isLose after 1.5 s, this runs every frame, so API_Killed and Invoke
-        // repeat and _Lose is queued many times.
-        if (_currentHP <= 0)
+        if (_currentHP <= 0 && !IsInvoking("_Lose"))
         {
             cc[DataSaver.SelectedCharacter].API_Killed();
             worldShifter.SetActive(false);

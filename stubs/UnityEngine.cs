@@ -63,6 +63,8 @@ namespace UnityEngine
 
         public void Invoke(string name, float delay) => InvokeRepeating(name, delay, 0);
 
+        public bool IsInvoking(string name) => Time._queued.Exists(c => c.target == this && c.name == name);
+
         public void InvokeRepeating(string name, float delay, float rate) => Time._queued.Add(new Time.Call { target = this, name = name, at = Time._now + delay, rate = rate });
     }
 

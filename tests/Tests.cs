@@ -46,6 +46,7 @@ public class Tests
     {
         Assert.Contains("character False world False | lost False", Play(Lose.Replace("1.6", "1.4")));
         Assert.Contains("character False world False | lost True twise True result False noInternet False | record 2 ", Play(Lose));
+        Assert.Contains("record 2 ", Play(Lose + "kill\nwait 0.1"));
         DataSaver.Record = 5;
         Assert.Contains("record 5 ", Play(Lose));
     }
